@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public struct Achivment
+{
+	public int	  value;
+    public string description;
+}

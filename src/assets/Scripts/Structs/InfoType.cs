@@ -1,0 +1,1 @@
+public enum InfoType { lucratorPret, casaNr, lucratorNr}
