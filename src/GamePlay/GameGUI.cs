@@ -20,7 +20,7 @@ public class GameGUI : MonoBehaviour {
 		
 	}
 	
-	public void ShowMessage(sbyte type, string mess, float time, sbyte arrow_dir) {
+	public void ShowMessage(sbyte type, string mess, float time, sbyte arrow_dir = 0) {
 
 	  	CancelInvoke("HideMessage");
 		

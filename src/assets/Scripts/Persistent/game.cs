@@ -271,4 +271,16 @@ public partial class game : MonoBehaviour {
         }
         //cand posteaza cu succes pe wall
     }
+
+    public void InviteCallBack(FBResult result)
+    {
+        var dict = Json.Deserialize(result.Text) as Dictionary<string, object>;
+
+        if (dict != null && dict.ContainsKey("to") && dict["to"] is List<object> friends && friends.Count >= 3)
+        {
+            if (SharedInventory.achivments[14].value == 0)
+                gameMenu.UnlockAchivment(14);
+        }
+        //cand invita cel putin 3 prieteni
+    }
 }

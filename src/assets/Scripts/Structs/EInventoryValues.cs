@@ -1,0 +1,7 @@
+namespace DrMeth
+{
+    public enum EInventoryValues
+    {
+        second_house_index = 1
+    }
+}

@@ -1,0 +1,7 @@
+namespace DrMeth
+{
+    public enum EObjValue
+    {
+        tutorial = 0, menu = 1
+    }
+}

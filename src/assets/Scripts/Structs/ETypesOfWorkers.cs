@@ -1,0 +1,4 @@
+public enum ETypesOfWorkers
+{
+    seller = 0
+}

@@ -1,0 +1,4 @@
+public enum Elanguages
+{
+    firstCode = EButtonCodes.english, lastCode = EButtonCodes.russian
+}

@@ -1,0 +1,7 @@
+namespace DrMeth
+{
+    public enum EtutorialMessages
+    {
+        firstMessage, secondMessage, thirdMessage, fourthMessage, fifthMessage, sixthMessage, sevenMessage, EeightMessage, totalMessages
+    }
+}

@@ -1,0 +1,4 @@
+public enum TIndexes
+{
+    maxNrWorkers = 6
+}
