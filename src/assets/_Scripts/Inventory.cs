@@ -350,7 +350,7 @@ public class Inventory : MonoBehaviour {
 
 		//update meth per sec
 
-		_marfa_per_sec = 0.23f*(
+		_marfa_per_sec = (0.23f*(
 			 houses[1].eficienta* houses[1].nr_lucratoriDetin + houses[2].eficienta* houses[2].nr_lucratoriDetin +
 			houses[3].nr_lucratoriDetin*houses[3].eficienta + houses[4].nr_lucratoriDetin*houses[4].eficienta 
 			+houses[5].nr_lucratoriDetin*houses[5].eficienta + houses[6].nr_lucratoriDetin*houses[6].eficienta +
@@ -359,7 +359,7 @@ public class Inventory : MonoBehaviour {
 			)
 			+houses[11].eficienta * houses[11].nr_lucratoriDetin + houses[12].eficienta * houses[12].nr_lucratoriDetin+
 			houses[13].eficienta * houses[13].nr_lucratoriDetin + houses[14].eficienta * houses[14].nr_lucratoriDetin+
-			houses[15].eficienta * houses[15].nr_lucratoriDetin*(1+_isOverFlow*23f);
+			houses[15].eficienta * houses[15].nr_lucratoriDetin)*(1+_isOverFlow*23f);
 
 
 		//update $ per sec  ---->
