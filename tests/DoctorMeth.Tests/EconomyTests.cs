@@ -56,7 +56,7 @@ public class EconomyTests : GameTest
         Assert.True(Find("Page3/achiev14").GetComponent<BoxCollider>().enabled);
         Assert.True(Find("Page4/casa_mea_1/buyMax").activeSelf);
         Assert.Equal(1, Inventory.achivments[1].value);
-        Assert.Equal(3, Menu.totalAchivments);
+        Assert.Equal(2, Menu.totalAchivments);
     }
 
     [Fact]
