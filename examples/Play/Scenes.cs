@@ -40,7 +40,10 @@ public static class Scenes
     {
         GameObject go = Go(name, parent, x, y);
         Picture(go, sprite);
-        go.AddComponent<BoxCollider>().size = new Vector3(1, 0.6f, 0.1f);
+        BoxCollider box = go.AddComponent<BoxCollider>();
+        box.size = new Vector3(1, 0.6f, 0.1f);
+        // a buy button turns on when it can buy
+        box.enabled = type != ButtonType.buySeller && type != ButtonType.buyWorker && type != ButtonType.buyWorkerAll;
         buttons b = go.AddComponent<buttons>();
         b.bType = type;
         b.code = code;
