@@ -102,4 +102,88 @@ public class MenuTests : GameTest
         Assert.Contains("camera GameCamera", Tap("close"));
         Assert.Contains("double click upgrade", Command("wait 0.5"));
     }
+
+    [Fact]
+    public void TheSettingsBoxSwitchesMusicAndSoundAndExitEndsPlay()
+    {
+        Start(NewSave());
+        string screen = Tap("settings");
+        Assert.Contains("camera GuiCamera", screen);
+        Assert.Contains("tap settings_Box(Clone)/music: music_on", screen);
+        screen = Tap("music");
+        Assert.Contains("tap settings_Box(Clone)/music: music_off", screen);
+        Assert.Contains("(muted)", screen);
+        Assert.Contains("tap settings_Box(Clone)/sound: sound_off", Tap("sound"));
+        Assert.Contains("camera GameCamera", Tap("close"));
+        Command("wait 1");
+        Assert.DoesNotContain("audio gui_pag1_but_cook", Tap("gui_pag1_but_cook"));
+        Command("wait 3");
+        Start(null);
+        Assert.Contains("(muted)", Play.Describe());
+        Assert.False(game.SharedInstance.game_settings.isSound);
+        Tap("settings");
+        Assert.Contains("tap settings_Box(Clone)/music: music_off", Play.Describe());
+        Tap("exit");
+        Assert.True(Application.quitRequested);
+    }
+
+    [Fact]
+    public void ALanguageButtonReloadsTheMultiLanguageSpritesAndIsMarked()
+    {
+        Start(NewSave());
+        Tap("settings");
+        string screen = Tap("german");
+        Assert.Contains("tap settings_Box(Clone)/german: flag_de_marked", screen);
+        Assert.Contains("tap settings_Box(Clone)/english: flag_en", screen);
+        Assert.Equal(2, game.SharedInstance.game_settings.languageOfGame);
+        Assert.Contains("tap settings_Box(Clone)/russian: flag_ru_marked", Tap("russian"));
+        Assert.Contains("tap settings_Box(Clone)/german: flag_de", Play.Describe());
+        Tap("close");
+        screen = Command("swipe right");
+        Assert.Contains("tap upgrade1/info: info_ru", screen);
+        Assert.DoesNotContain("info_en", screen);
+    }
+
+    [Fact]
+    public void TheNextTrackStartsWhenOneEnds()
+    {
+        Start(NewSave());
+        string track = game.SharedInstance.audio.clip.name;
+        Assert.Contains("audio game: " + track, Play.Describe());
+        string[] playlist = { "5CentsBack", "90SecondsOfFunk", "CodeBlue", "HeavyDrumsBass" };
+        Play.Wait(1.1f);
+        string next = playlist[(Array.IndexOf(playlist, track) + 1) % 4];
+        Assert.Contains("audio game: " + next, Play.Describe());
+    }
+
+    [Fact]
+    public void WorkersWalkAndWorkChangingFrames()
+    {
+        Start(Owning(NewSave(), 1, 2, 1));
+        Command("swipe right");
+        Command("swipe right");
+        Transform worker = Find("Page4/casa_mea_1/pfb_lucrator0").transform;
+        var frames = new System.Collections.Generic.HashSet<string>();
+        float left = 0, right = 0;
+        for (int i = 0; i < 300; i++)
+        {
+            Play.Wait(0.1f);
+            frames.Add(worker.GetComponent<SpriteRenderer>().sprite.name);
+            left = Math.Min(left, worker.localPosition.x + 2);
+            right = Math.Max(right, worker.localPosition.x + 2);
+        }
+        Assert.Equal(3, frames.Count);
+        Assert.Contains("crackhead_1", frames);
+        Assert.InRange(left, -0.45f, -0.1f);
+        Assert.InRange(right, 0.1f, 0.45f);
+        Assert.Contains("show casa_mea_1/pfb_lucrator1: crackhead_", Play.Describe());
+    }
+
+    [Fact]
+    public void TheScreenTurnsWithTheDevice()
+    {
+        Start(NewSave());
+        Assert.Contains("camera GameCamera, PortraitUpsideDown", Command("device upsidedown"));
+        Assert.Contains("camera GameCamera, Portrait\n", Command("device portrait"));
+    }
 }
