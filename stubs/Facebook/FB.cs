@@ -21,14 +21,14 @@ namespace Facebook
 
     public class IOSFacebook : MonoBehaviour, IFacebook { }
 
-    public enum IfNotExist { AddNew, ReturnNull }
+    public enum IfNotExist { AddNew }
 
     public static class FBComponentFactory
     {
         public static T GetComponent<T>(IfNotExist ifNotExist) where T : MonoBehaviour, new()
         {
             GameObject go = GameObject.Find("UnityFacebookSDKPlugin") ?? new GameObject("UnityFacebookSDKPlugin");
-            return go.GetComponent<T>() ?? (ifNotExist == IfNotExist.AddNew ? go.AddComponent<T>() : null);
+            return go.GetComponent<T>() ?? go.AddComponent<T>();
         }
     }
 

@@ -19,7 +19,7 @@ namespace UnityEngine
         public static void LogException(Exception e) { Console.Error.WriteLine(e); }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended }
+    public enum TouchPhase { Began, Moved, Ended }
     public enum DeviceOrientation { Portrait, PortraitUpsideDown }
     public enum ScreenOrientation { Portrait, PortraitUpsideDown }
 

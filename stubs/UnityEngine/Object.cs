@@ -174,9 +174,6 @@ namespace UnityEngine
             if (value != null) value.children.Add(this);
         }
 
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
-
         Vector3 lossyScale { get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); } }
 
         public Vector3 position
