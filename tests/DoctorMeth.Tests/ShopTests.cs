@@ -16,7 +16,7 @@ public class ShopTests : GameTest
         Assert.Contains("text casa_mea_0/lucr_nr: 1/1000", screen);
         Assert.Contains("moneyTXT: $1,500", screen);
         Assert.Contains("cash_psecTXT: $4.50/sec", screen);
-        Assert.Contains("show casa_mea_0/pfb_lucrator1: dealer_", Play.Command("wait 0.1"));
+        Assert.Contains("show casa_mea_0/pfb_lucrator1: dealer_", Command("wait 0.1"));
     }
 
     [Fact]
@@ -142,10 +142,10 @@ public class ShopTests : GameTest
         while (!Inventory.BuyUpgrade(1))
         {
             failures++;
-            Assert.Contains("Info_text: Failure", Play.Command("wait 0.1"));
+            Assert.Contains("Info_text: Failure", Command("wait 0.1"));
             Assert.Equal(chance + 5 * failures, Inventory.upgrades[1].chance);
         }
-        Assert.Contains("Info_text: Success", Play.Command("wait 0.1"));
+        Assert.Contains("Info_text: Success", Command("wait 0.1"));
         Assert.Equal(100000 - 20000 * (failures + 1), Inventory.Marfa);
         Assert.Equal(4, Inventory.houses[0].nr_case_Detin);
         Assert.False(Inventory.BuyUpgrade(1));

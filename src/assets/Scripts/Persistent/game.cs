@@ -275,8 +275,9 @@ public partial class game : MonoBehaviour {
     public void InviteCallBack(FBResult result)
     {
         var dict = Json.Deserialize(result.Text) as Dictionary<string, object>;
+        var friends = (dict != null && dict.ContainsKey("to")) ? dict["to"] as List<object> : null;
 
-        if (dict != null && dict.ContainsKey("to") && dict["to"] is List<object> friends && friends.Count >= 3)
+        if (friends != null && friends.Count >= 3)
         {
             if (SharedInventory.achivments[14].value == 0)
                 gameMenu.UnlockAchivment(14);
