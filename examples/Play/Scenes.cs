@@ -221,7 +221,6 @@ public static class Scenes
         SpriteRenderer r = b.GetComponent<SpriteRenderer>();
         r.color = new Color32(60, 60, 60, 255);
         b.spr1_normal = null; // the cop's and the banker's pictures are the code's to change
-
         menu.hiredButtons[index] = b;
         return menu.hiredSprRend[index] = r;
     }
