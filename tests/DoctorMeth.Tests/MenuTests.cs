@@ -159,6 +159,7 @@ public class MenuTests : GameTest
     [Fact]
     public void WorkersWalkAndWorkChangingFrames()
     {
+        UnityEngine.Random.seed = 1;
         Start(Owning(NewSave(), 1, 2, 1));
         Command("swipe right");
         Command("swipe right");
