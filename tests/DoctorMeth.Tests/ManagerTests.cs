@@ -26,6 +26,21 @@ public class ManagerTests : GameTest
     }
 
     [Fact]
+    public void TheMasterDealerHiresOnlyWhatTheCashPaysAndTheStreetHolds()
+    {
+        string[] save = NewSave();
+        save[3] = "500"; save[65] = "1";
+        Start(save);
+        Assert.Contains("text GameCamera/moneyTXT: $500", Command("wait 3"));
+        Assert.Equal(0, Inventory.houses[0].nr_lucratoriDetin);
+        save[3] = "2000"; save[8] = "999"; save[30 + 15] = "1";
+        Start(save);
+        Command("wait 3");
+        Assert.Equal(1000, Inventory.houses[0].nr_lucratoriDetin);
+        Assert.Equal(1000, Inventory.Capusta);
+    }
+
+    [Fact]
     public void OtherManagersUnlockByAchievementsAndHireOnce()
     {
         string[] save = NewSave();

@@ -35,6 +35,16 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void GoToPageTurnsTheCubeToThatPage()
+    {
+        Start(NewSave());
+        Menu.GoToPage(3);
+        Assert.Contains("show page_indicator: page2", Command("wait 1"));
+        Assert.Equal(270, Menu.transform.eulerAngles.y);
+        Assert.False(Menu.IsMoving);
+    }
+
+    [Fact]
     public void UpAndDownSwipesScrollTheShopWithinItsLimitsAndItemsFadeOutOfTheBand()
     {
         Start(NewSave());

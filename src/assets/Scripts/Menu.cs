@@ -383,6 +383,7 @@ public class Menu : MonoBehaviour
     public void GoToPage(int pageNumber)
     {
         _angleDest = pageNumber * 90;
+        _direction = (((_angleDest - _nowAngle + 360f) % 360f) <= 180f) ? 1 : -1;
         _isMoving = true;
     }
 

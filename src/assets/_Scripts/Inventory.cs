@@ -190,6 +190,7 @@ public class Inventory : MonoBehaviour {
 			houses[0].nr_lucratoriDetin+=quantity;
 			//verificam daca depoaiseste
 			if(houses[0].nr_lucratoriDetin>(houses[0].max_lucratori*houses[0].nr_case_Detin)){
+				quantity -= (int)(houses[0].nr_lucratoriDetin-(houses[0].max_lucratori*houses[0].nr_case_Detin));
 				houses[0].nr_lucratoriDetin=(houses[0].max_lucratori*houses[0].nr_case_Detin);
 			}
 
@@ -350,13 +351,12 @@ public class Inventory : MonoBehaviour {
 
 		//update meth per sec
 
-		_marfa_per_sec = (0.23f*(
+		_marfa_per_sec = 0.23f*(
 			 houses[1].eficienta* houses[1].nr_lucratoriDetin + houses[2].eficienta* houses[2].nr_lucratoriDetin +
 			houses[3].nr_lucratoriDetin*houses[3].eficienta + houses[4].nr_lucratoriDetin*houses[4].eficienta 
 			+houses[5].nr_lucratoriDetin*houses[5].eficienta + houses[6].nr_lucratoriDetin*houses[6].eficienta +
 			houses[7].nr_lucratoriDetin*houses[7].eficienta + houses[8].nr_lucratoriDetin*houses[8].eficienta +
 			houses[9].nr_lucratoriDetin*houses[9].eficienta + houses[10].nr_lucratoriDetin*houses[10].eficienta
-			)
 			+houses[11].eficienta * houses[11].nr_lucratoriDetin + houses[12].eficienta * houses[12].nr_lucratoriDetin+
 			houses[13].eficienta * houses[13].nr_lucratoriDetin + houses[14].eficienta * houses[14].nr_lucratoriDetin+
 			houses[15].eficienta * houses[15].nr_lucratoriDetin)*(1+_isOverFlow*23f);
@@ -475,7 +475,8 @@ public class Inventory : MonoBehaviour {
 
 	//hire the dealers
 	void HireDealers(){
-		CumparaVinzator(hires[0].value*(1+upgrades[15].value)*(1+upgrades[16].value)*(1+upgrades[17].value));
+		if(_capusta >= houses[0].pretul_1Lucrator*hires[0].value*(1+upgrades[15].value)*(1+upgrades[16].value)*(1+upgrades[17].value))
+			CumparaVinzator(hires[0].value*(1+upgrades[15].value)*(1+upgrades[16].value)*(1+upgrades[17].value));
 		hire_per_sec.text = (hires[0].value*(1+upgrades[15].value)*(1+upgrades[16].value)*(1+upgrades[17].value)).ToString()+"- every 3 s.";
 	}//end func
 

@@ -1,4 +1,4 @@
 public enum Elanguages
 {
-    firstCode = EButtonCodes.english, lastCode = EButtonCodes.russian
+    firstCode = (int)EButtonCodes.english, lastCode = (int)EButtonCodes.russian
 }
