@@ -475,9 +475,10 @@ public class Inventory : MonoBehaviour {
 
 	//hire the dealers
 	void HireDealers(){
-		if(_capusta >= houses[0].pretul_1Lucrator*hires[0].value*(1+upgrades[15].value)*(1+upgrades[16].value)*(1+upgrades[17].value))
-			CumparaVinzator(hires[0].value*(1+upgrades[15].value)*(1+upgrades[16].value)*(1+upgrades[17].value));
-		hire_per_sec.text = (hires[0].value*(1+upgrades[15].value)*(1+upgrades[16].value)*(1+upgrades[17].value)).ToString()+"- every 3 s.";
+		int dealers = hires[0].value*(1+upgrades[15].value)*(1+upgrades[16].value)*(1+upgrades[17].value);
+		if(_capusta >= houses[0].pretul_1Lucrator*dealers)
+			CumparaVinzator(dealers);
+		hire_per_sec.text = dealers.ToString()+"- every 3 s.";
 	}//end func
 
 
