@@ -262,17 +262,17 @@ public class Menu : MonoBehaviour
         _isDragging = true;
         this.transform.localScale = Vector3.one * scaleValue;
 
-        finger_x = game.SharedInstance.Shared_IN_handler.GetPosition(0).x - this.finger_x0;
+        finger_x = game.SharedInstance.SharedInputHandler.GetPosition(0).x - this.finger_x0;
         this.transform.RotateAround(Vector3.zero, Vector3.up, -25.0f * finger_x);
         HideFaces(this.transform.localEulerAngles.y);
-        this.finger_x0 = game.SharedInstance.Shared_IN_handler.GetPosition(0).x;
+        this.finger_x0 = game.SharedInstance.SharedInputHandler.GetPosition(0).x;
 
-        finger_y_1 = game.SharedInstance.Shared_IN_handler.GetPosition(0).y - this.finger_y_0;
-        this.finger_y_0 = game.SharedInstance.Shared_IN_handler.GetPosition(0).y;
+        finger_y_1 = game.SharedInstance.SharedInputHandler.GetPosition(0).y - this.finger_y_0;
+        this.finger_y_0 = game.SharedInstance.SharedInputHandler.GetPosition(0).y;
 
         _x_distance += Mathf.Abs(this.finger_x) + Mathf.Abs(this.finger_y_1);
         if (this._x_distance > 0.6f)
-            game.SharedInstance.Shared_IN_handler.CancelButton();
+            game.SharedInstance.SharedInputHandler.CancelButton();
 
 
         if (_meniuAfisat == 3 || _meniuAfisat == 1)
@@ -325,9 +325,9 @@ public class Menu : MonoBehaviour
         // stop rotation to the selected page
         _isMoving = false;
         _isMovingVertical = false;
-        this.finger_x0 = game.SharedInstance.Shared_IN_handler.GetPosition(0).x;
+        this.finger_x0 = game.SharedInstance.SharedInputHandler.GetPosition(0).x;
         this._x_distance = 0f;
-        this.finger_y_0 = game.SharedInstance.Shared_IN_handler.GetPosition(0).y;
+        this.finger_y_0 = game.SharedInstance.SharedInputHandler.GetPosition(0).y;
     }
 
     public void OnReleaseMe()
@@ -526,7 +526,7 @@ public class Menu : MonoBehaviour
             hiredSprRend[1].sprite = hiredSpr[1][1];
     }
 
-    public void Bk_mk_offer()
+    public void BankerMakeOffer()
     {
         int nr = UnityEngine.Random.Range(1, 11);
 

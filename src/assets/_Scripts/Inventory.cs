@@ -137,7 +137,7 @@ public class Inventory : MonoBehaviour {
 		if(_time_banker<=0){
 			_time_banker=1800;
 
-			game.SharedInstance.gameMenu.Bk_mk_offer();
+			game.SharedInstance.gameMenu.BankerMakeOffer();
 			game.SharedInstance.SharedGameGUI.ShowMessage(1,"Banker have an offer\nfor you",1.5f,0);
 		}
 		//overflow
@@ -523,10 +523,10 @@ public class Inventory : MonoBehaviour {
 	//ajunge ofata de la banker
 	public void BankerGetOffer(int percent){
 
-		float t_val = _capusta*(percent/100f);
+		float offer = _capusta*(percent/100f);
 
-		_capusta+=t_val;
-		_capustaTotal+=t_val;
+		_capusta+=offer;
+		_capustaTotal+=offer;
 
 		//trebuie sa astepti pentru o oferta noua
 		if(percent == 0){

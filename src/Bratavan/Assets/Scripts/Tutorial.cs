@@ -100,7 +100,7 @@ namespace DrMeth
                                     "green region - buy it\nblack region - info";
             tutorialMessages[(int)EtutorialMessages.sevenMessage] = "Yes.\nSlide right\nA new house appeared\n" +
                                     "under that you seen earlier\npress on buy button\n";
-            tutorialMessages[(int)EtutorialMessages.EeightMessage] = "That's all.\nNow, you would make milions"+
+            tutorialMessages[(int)EtutorialMessages.eighthMessage] = "That's all.\nNow, you would make milions"+
                                     "\nthen bilions,trilions and then\nyou would rule the universe.\n\n\nSee you later\n";
 		}
 

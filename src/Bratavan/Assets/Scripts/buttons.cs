@@ -253,7 +253,7 @@ public class buttons : MonoBehaviour {
                 }
                 else
                 {
-                    FB.Login(string.Empty, game.SharedInstance.LoginCallBack_f);
+                    FB.Login(string.Empty, game.SharedInstance.LoginCallBackFeed);
                 }
             }
             else if (code == 1)
@@ -273,7 +273,7 @@ public class buttons : MonoBehaviour {
                 }
                 else
                 {
-                    FacebookDelegate cb = new FacebookDelegate(game.SharedInstance.LoginCallBack_i);
+                    FacebookDelegate cb = new FacebookDelegate(game.SharedInstance.LoginCallBackInvite);
                     FB.Login(string.Empty, cb);
                 }
             }
@@ -333,15 +333,15 @@ public class buttons : MonoBehaviour {
             {
                 audio.Play();
             }
-			long aux = (game.SharedInstance.SharedInventory.houses[code].nr_lucratoriDetin + 1);
+			long nextWorker = (game.SharedInstance.SharedInventory.houses[code].nr_lucratoriDetin + 1);
 			if(game.SharedInstance.SharedInventory.CumparaMaxLucratori(code))
 			{
 				if(code != (int)ETypesOfWorkers.seller)
 				{
-					for(; aux < (int)TIndexes.maxNrWorkers; ++aux)
+					for(; nextWorker < (int)TIndexes.maxNrWorkers; ++nextWorker)
 					{
 						game.SharedInstance.gameMenu.AdaugaLucrator(game.SharedInstance.SharedInventory.houses[code].lucratorImg,
-						aux,
+						nextWorker,
 						code);
 					}
 				}
@@ -474,9 +474,9 @@ public class buttons : MonoBehaviour {
 			else if((int)Elanguages.firstCode <= code && 
                 code <= (int)Elanguages.lastCode)
 			{
-				byte aux = (byte)(code - (int)EButtonCodes.english);
-                game.SharedInstance.gameMenu.ChangeLanguage(aux);
-				game.SharedInstance.gameMenu.ChangeLanguageButtonsSprite(aux);
+				byte langIndex = (byte)(code - (int)EButtonCodes.english);
+                game.SharedInstance.gameMenu.ChangeLanguage(langIndex);
+				game.SharedInstance.gameMenu.ChangeLanguageButtonsSprite(langIndex);
 			}
 		}
 

@@ -45,12 +45,12 @@ public partial class game : MonoBehaviour {
         }
     }
 
-    public InputHandler Shared_IN_handler
+    public InputHandler SharedInputHandler
     {
         get {
-            if (!mouseIN)
-                mouseIN = GetComponent<InputHandler>();
-            return mouseIN;
+            if (!_inputHandler)
+                _inputHandler = GetComponent<InputHandler>();
+            return _inputHandler;
         }
     }
 
@@ -99,7 +99,7 @@ public partial class game : MonoBehaviour {
 
     private string gameSave = string.Empty;
     private Menu _gameMenu;
-    private InputHandler mouseIN;
+    private InputHandler _inputHandler;
     private Inventory inventory;
     private GameGUI _gui;
     private BackGroundMusic _bkgMusic;
@@ -226,7 +226,7 @@ public partial class game : MonoBehaviour {
         enabled = true;
     }
 
-    public void LoginCallBack_f(FBResult result)
+    public void LoginCallBackFeed(FBResult result)
     {
         if (FB.IsLoggedIn)
         {
@@ -248,7 +248,7 @@ public partial class game : MonoBehaviour {
         }
     }
 
-    public void LoginCallBack_i(FBResult result)
+    public void LoginCallBackInvite(FBResult result)
     {
         if (FB.IsLoggedIn)
         {

@@ -2,6 +2,6 @@ namespace DrMeth
 {
     public enum EtutorialMessages
     {
-        firstMessage, secondMessage, thirdMessage, fourthMessage, fifthMessage, sixthMessage, sevenMessage, EeightMessage, totalMessages
+        firstMessage, secondMessage, thirdMessage, fourthMessage, fifthMessage, sixthMessage, sevenMessage, eighthMessage, totalMessages
     }
 }
