@@ -172,7 +172,7 @@ public class Menu : MonoBehaviour
 
     void Awake()
     {
-        vect_casaInfo = FindObjectsOfType<CasaInfo>() as CasaInfo[];
+        vect_casaInfo = FindObjectsOfType<CasaInfo>();
     }
 	
 	// Update is called once per frame
@@ -615,10 +615,7 @@ public class Menu : MonoBehaviour
 
     public void SaveHouses(ref string gameStats)
     {
-        string s = "";
-        s += "|co|";
-        s += (casele_ordine[0] + "|" + casele_ordine[1] + "|" + casele_ordine[2] + "|" + casele_ordine[3] + "|" + casele_ordine[4]);
-        gameStats += s;
+        gameStats += "|co|" + casele_ordine[0] + "|" + casele_ordine[1] + "|" + casele_ordine[2] + "|" + casele_ordine[3] + "|" + casele_ordine[4];
     }
 
     public void LoadHouses(int casa_index, Sprite img, Sprite[] worker_img, long worker_nr)
@@ -715,10 +712,8 @@ public class Menu : MonoBehaviour
                  // change sprite to colored
                  alltextButtons[i].ResetButton();
             }
-            string searchedSuffix = _langSufix[langIndexToChange];
-            searchedSuffix = searchedSuffix.Substring(1);
-            string t_Name = alltextButtons[i].GetComponent<SpriteRenderer>().sprite.name;
-            if(t_Name.EndsWith(searchedSuffix))
+            string searchedSuffix = _langSufix[langIndexToChange].Substring(1);
+            if(alltextButtons[i].GetComponent<SpriteRenderer>().sprite.name.EndsWith(searchedSuffix))
                 alltextButtons[i].ChangeSprite();
         }
     }

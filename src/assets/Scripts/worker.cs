@@ -20,7 +20,7 @@ public class worker : MonoBehaviour {
         _init_x_pos = transform.localPosition.x;
         _elapsedTime = _time;
         _ref_sprRenderer = GetComponent<SpriteRenderer>();
-        _state = (animState)(byte)Random.Range(0,3);
+        _state = (animState)Random.Range(0,3);
         _ref_sprRenderer.sprite = images[(byte)_state];
         isAnimating = true;
 	}
@@ -54,7 +54,7 @@ public class worker : MonoBehaviour {
 
     void ChangeState()
     {
-        _state = (animState)(byte)Random.Range(0,3);
+        _state = (animState)Random.Range(0,3);
         _ref_sprRenderer.sprite = images[ (byte)_state ];
         _elapsedTime = Random.Range(_time-.4f,_time);
     }

@@ -121,10 +121,8 @@ public class Inventory : MonoBehaviour {
 			game.SharedInstance.gameMenu.UnlockAchivment(10);	
 		}
 
-		ulong s = (ulong)Mathf.Floor(_marfa);
-		ulong m =  (ulong)Mathf.Floor(_capusta);
-		game.SharedInstance.SharedGameGUI.moneyTXT.text = "$"+m.ToString("N0");
-		game.SharedInstance.SharedGameGUI.methTXT.text="G"+s.ToString("N0");
+		game.SharedInstance.SharedGameGUI.moneyTXT.text = "$"+((ulong)Mathf.Floor(_capusta)).ToString("N0");
+		game.SharedInstance.SharedGameGUI.methTXT.text="G"+((ulong)Mathf.Floor(_marfa)).ToString("N0");
 
 		if(_time_master_dealer<=0){
 			_time_master_dealer=3;
@@ -539,7 +537,7 @@ public class Inventory : MonoBehaviour {
 	//Save and LOAD
 	public void SaveStats(){
 
-		string ssv ="m&c|"+ _marfa.ToString()+"|"+_marfaTotal.ToString()+ "|"+_capusta.ToString() + "|"+ _capustaTotal.ToString()+ "|"+total_timp.ToString()+"|c|"
+		string gameStats ="m&c|"+ _marfa.ToString()+"|"+_marfaTotal.ToString()+ "|"+_capusta.ToString() + "|"+ _capustaTotal.ToString()+ "|"+total_timp.ToString()+"|c|"
 			+ houses[0].nr_case_Detin.ToString() + "|"+ houses[0].nr_lucratoriDetin.ToString()+"|"+ houses[1].nr_case_Detin.ToString()+ "|"+ houses[1].nr_lucratoriDetin.ToString()
 				+"|"+ houses[2].nr_case_Detin.ToString() + "|"+ houses[2].nr_lucratoriDetin.ToString()+"|"+ houses[3].nr_case_Detin.ToString()+ "|"+ houses[3].nr_lucratoriDetin.ToString()
 				+"|"+ houses[4].nr_case_Detin.ToString() + "|"+ houses[4].nr_lucratoriDetin.ToString()+"|"+ houses[5].nr_case_Detin.ToString()+ "|"+ houses[5].nr_lucratoriDetin.ToString()
@@ -559,10 +557,10 @@ public class Inventory : MonoBehaviour {
 				"|h|"+hires[0].value.ToString()+"|"+hires[1].value.ToString()+"|"+hires[2].value.ToString()+"|"+hires[3].value.ToString()+"|"+hires[4].value.ToString();
 
 
-		game.SharedInstance.gameMenu.SaveHouses(ref ssv);
+		game.SharedInstance.gameMenu.SaveHouses(ref gameStats);
 
-		string ssv2 = ssv+ "|"+_housesNr.ToString()+"|"+_time_banker.ToString()+"|"+game.SharedInstance.game_settings.isMusic.ToString()+"|"+game.SharedInstance.game_settings.isSound.ToString();
-		game.SharedInstance.SaveGame(ref  ssv2);
+		gameStats += "|"+_housesNr.ToString()+"|"+_time_banker.ToString()+"|"+game.SharedInstance.game_settings.isMusic.ToString()+"|"+game.SharedInstance.game_settings.isSound.ToString();
+		game.SharedInstance.SaveGame(ref gameStats);
 
 	}//
 
@@ -657,7 +655,6 @@ public class Inventory : MonoBehaviour {
 			houses[1].puritatea = 0.21f;
 			houses[1].eficienta = 2;
 			houses[1].casaImg = Resources.Load <Sprite> ("Images/Casele/treiler");
-			houses[1].lucratorImg = new Sprite[3];
 			houses[1].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/crackhead");
 			
 			houses[1].denumireaCasei = "Trailer";
@@ -676,7 +673,6 @@ public class Inventory : MonoBehaviour {
 			houses[2].puritatea = 0.34f;
 			houses[2].eficienta = 22;
 			houses[2].casaImg = Resources.Load <Sprite> ("Images/Casele/cafe");
-			houses[2].lucratorImg = new Sprite[3];
 			houses[2].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/nerd");
 			
 			houses[2].denumireaCasei = "House";
@@ -694,7 +690,6 @@ public class Inventory : MonoBehaviour {
 			houses[3].puritatea = 0.38f;
 			houses[3].eficienta = 69;
 			houses[3].casaImg = Resources.Load <Sprite> ("Images/Casele/facility");
-			houses[3].lucratorImg = new Sprite[3];
 			houses[3].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/chemist");
 			
 			houses[3].denumireaCasei = "Facility";
@@ -712,7 +707,6 @@ public class Inventory : MonoBehaviour {
 			houses[4].puritatea = 0.40f;
 			houses[4].eficienta = 416;
 			houses[4].casaImg = Resources.Load <Sprite> ("Images/Casele/pliaj");
-			houses[4].lucratorImg = new Sprite[3];
 			houses[4].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/indian");
 			
 			houses[4].denumireaCasei = "Island";
@@ -731,7 +725,6 @@ public class Inventory : MonoBehaviour {
 			houses[5].puritatea = 0.44f;
 			houses[5].eficienta = 760;
 			houses[5].casaImg = Resources.Load <Sprite> ("Images/Casele/lab");
-			houses[5].lucratorImg = new Sprite[3];
 			houses[5].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/slave");
 			
 			houses[5].denumireaCasei = "Hideout";
@@ -748,7 +741,6 @@ public class Inventory : MonoBehaviour {
 			houses[6].puritatea = 0.45f;
 			houses[6].eficienta = 3910;
 			houses[6].casaImg = Resources.Load <Sprite> ("Images/Casele/china");
-			houses[6].lucratorImg = new Sprite[3];
 			houses[6].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/chinese");
 			
 			houses[6].denumireaCasei = "China";
@@ -766,7 +758,6 @@ public class Inventory : MonoBehaviour {
 			houses[7].puritatea = 0.51f;
 			houses[7].eficienta = 122800;
 			houses[7].casaImg = Resources.Load <Sprite> ("Images/Casele/moon");
-			houses[7].lucratorImg = new Sprite[3];
 			houses[7].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/astroman");
 			
 			houses[7].denumireaCasei = "Moon";
@@ -784,7 +775,6 @@ public class Inventory : MonoBehaviour {
 			houses[8].puritatea = 0.62f;
 			houses[8].eficienta = 9150000;
 			houses[8].casaImg = Resources.Load <Sprite> ("Images/Casele/methstar");
-			houses[8].lucratorImg = new Sprite[3];
 			houses[8].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/methtrooper");
 			
 			houses[8].denumireaCasei = "Meth star";
@@ -801,7 +791,6 @@ public class Inventory : MonoBehaviour {
 			houses[9].puritatea = 0.76f;
 			houses[9].eficienta = 13000000;
 			houses[9].casaImg = Resources.Load <Sprite> ("Images/Casele/planet");
-			houses[9].lucratorImg = new Sprite[3];
 			houses[9].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/farmer");
 			
 			houses[9].denumireaCasei = "Planet of meth";
@@ -818,7 +807,6 @@ public class Inventory : MonoBehaviour {
 			houses[10].puritatea = 0.89f;
 			houses[10].eficienta = 5200000000L;
 			houses[10].casaImg = Resources.Load <Sprite> ("Images/Casele/sun2");
-			houses[10].lucratorImg = new Sprite[3];
 			houses[10].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/core");
 			
 			houses[10].denumireaCasei = "An actual star";
@@ -836,7 +824,6 @@ public class Inventory : MonoBehaviour {
 			houses[11].puritatea = 0.99f;
 			houses[11].eficienta = 5200000000L;
 			houses[11].casaImg = Resources.Load <Sprite> ("Images/Casele/mexic");
-			houses[11].lucratorImg = new Sprite[3];
 			houses[11].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/mexicanti");
 			
 			houses[11].denumireaCasei = "Mexic";
@@ -853,7 +840,6 @@ public class Inventory : MonoBehaviour {
 			houses[12].puritatea = 1.09f;
 			houses[12].eficienta = 5200000000L;
 			houses[12].casaImg = Resources.Load <Sprite> ("Images/Casele/munti");
-			houses[12].lucratorImg = new Sprite[3];
 			houses[12].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/alpinisti");
 			
 			houses[12].denumireaCasei = "Mountains";
@@ -870,7 +856,6 @@ public class Inventory : MonoBehaviour {
 			houses[13].puritatea = 1.15f;
 			houses[13].eficienta = 5200000000L;
 			houses[13].casaImg = Resources.Load <Sprite> ("Images/Casele/ocean");
-			houses[13].lucratorImg = new Sprite[3];
 			houses[13].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/scandru");
 			
 			houses[13].denumireaCasei = "Ocean";
@@ -887,7 +872,6 @@ public class Inventory : MonoBehaviour {
 			houses[14].puritatea = 1.25f;
 			houses[14].eficienta = 5200000000L;
 			houses[14].casaImg = Resources.Load <Sprite> ("Images/Casele/naveCosmice");
-			houses[14].lucratorImg = new Sprite[3];
 			houses[14].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/inoplaniteani");
 			
 			houses[14].denumireaCasei = "Ozene";
@@ -905,7 +889,6 @@ public class Inventory : MonoBehaviour {
 			houses[15].puritatea = 1.3f;
 			houses[15].eficienta = 5200000000L;
 			houses[15].casaImg = Resources.Load <Sprite> ("Images/Casele/ozene");
-			houses[15].lucratorImg = new Sprite[3];
 			houses[15].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/extraterestri");
 				
 			houses[15].denumireaCasei = "An actual star";
@@ -922,7 +905,6 @@ public class Inventory : MonoBehaviour {
 			houses[0].puritatea = 0;
 			houses[0].eficienta = 1;
 			houses[0].casaImg = Resources.Load <Sprite> ("Images/Casele/street");
-			houses[0].lucratorImg = new Sprite[3];
 			houses[0].lucratorImg = Resources.LoadAll <Sprite> ("Images/Lucratori/dealer");
 
 		//initilizam upgraduri
@@ -962,7 +944,7 @@ public class Inventory : MonoBehaviour {
 			
 		upgrades[4].description = "expand teritory \nto 500000000 dealers";
 
-		upgrades[5].name = "purify 1";  ;
+		upgrades[5].name = "purify 1";
 		upgrades[5].price =100000;
 		upgrades[5].chance =75;
 		upgrades[5].value = 0;

@@ -260,7 +260,6 @@ public class buttons : MonoBehaviour {
             {
                 if (FB.IsLoggedIn)
                 {
-                    FacebookDelegate callback = new FacebookDelegate(game.SharedInstance.InviteCallBack);
                     FB.AppRequest(
                         "Doctor Meth on Android and IOS, check it now.",
                         null,
@@ -269,12 +268,11 @@ public class buttons : MonoBehaviour {
                         null,
                         string.Empty,
                         "This game is great!",
-                        callback);
+                        game.SharedInstance.InviteCallBack);
                 }
                 else
                 {
-                    FacebookDelegate cb = new FacebookDelegate(game.SharedInstance.LoginCallBackInvite);
-                    FB.Login(string.Empty, cb);
+                    FB.Login(string.Empty, game.SharedInstance.LoginCallBackInvite);
                 }
             }
         }

@@ -152,21 +152,15 @@ public partial class game : MonoBehaviour {
 
     public void SaveGame(ref string gameStats)
     {
-        gameSave = string.Empty;
-
-        gameSave += gameStats;
-
-        byte[] btgm = Encoding.UTF8.GetBytes(gameSave);
-        string gms64 = Convert.ToBase64String(btgm);
+        gameSave = gameStats;
 
         StreamWriter sw = new StreamWriter(Application.persistentDataPath + slotToSave);
-        sw.WriteLine(gms64);
+        sw.WriteLine(Convert.ToBase64String(Encoding.UTF8.GetBytes(gameSave)));
         sw.Close();
     }
 
     public void LoadGame()
     {
-        string _encoded = string.Empty;
         string[] res = null;
         StreamReader sr;
 
@@ -181,10 +175,7 @@ public partial class game : MonoBehaviour {
             return;
         }
 
-        _encoded = sr.ReadToEnd();
-
-        byte[] b = Convert.FromBase64String(_encoded);
-        gameSave = Encoding.UTF8.GetString(b);
+        gameSave = Encoding.UTF8.GetString(Convert.FromBase64String(sr.ReadToEnd()));
 
         if (gameSave == "deleted") {
             sr.Close();
@@ -252,8 +243,7 @@ public partial class game : MonoBehaviour {
     {
         if (FB.IsLoggedIn)
         {
-            FacebookDelegate inviteCallback = SharedInstance.InviteCallBack;
-            FB.AppRequest("Doctor Meth on Android and IOS, check it now.", null, "", null, null, "", "This game is great!", inviteCallback);
+            FB.AppRequest("Doctor Meth on Android and IOS, check it now.", null, "", null, null, "", "This game is great!", SharedInstance.InviteCallBack);
         }
         else
         {
