@@ -179,9 +179,10 @@ public static class Scenes
 
         GameObject tutorialGo = Go("PFB_Tutorial", null, 20, 100, -8);
         DrMeth.Tutorial tutorial = tutorialGo.AddComponent<DrMeth.Tutorial>();
-        tutorial.imgPositions = new Vector3[8];
-        tutorial.imgSprites = new Sprite[8];
-        for (int i = 0; i < 8; i++)
+        int messages = (int)DrMeth.EtutorialMessages.totalMessages;
+        tutorial.imgPositions = new Vector3[messages];
+        tutorial.imgSprites = new Sprite[messages];
+        for (int i = 0; i < messages; i++)
         {
             tutorial.imgPositions[i] = new Vector3(-1.5f, 0.5f - 0.3f * i, -0.1f);
             tutorial.imgSprites[i] = Resources.Load<Sprite>("Images/tutorialImage");

@@ -98,7 +98,7 @@ public class GameGUI : MonoBehaviour {
 				
 					pfb_settings_box.transform.Translate(Vector3.up * 100);
 					
-					game.SharedInstance.ChangeMainCamera(1);
+					game.SharedInstance.ChangeMainCamera((int)DrMeth.EObjValue.menu);
 			}
 			
 		}

@@ -148,12 +148,12 @@ namespace DrMeth
 						break;
 
 					case (int)ETutorialIndex.sixth_activated:
-						if(game.SharedInstance.SharedInventory.houses[1].nr_case_Detin >= 1)
+						if(game.SharedInstance.SharedInventory.houses[(int)EInventoryValues.second_house_index].nr_case_Detin >= 1)
 							ShowTutorial();
 						break;
 
 					case (int)ETutorialIndex.seventh_activated:
-						if(game.SharedInstance.SharedInventory.houses[1].nr_lucratoriDetin >= 1)
+						if(game.SharedInstance.SharedInventory.houses[(int)EInventoryValues.second_house_index].nr_lucratoriDetin >= 1)
 							ShowTutorial();
 						break;
 					}

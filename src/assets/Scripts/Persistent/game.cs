@@ -200,7 +200,7 @@ public partial class game : MonoBehaviour {
 
     public void ChangeMainCamera(int mainCamIndex)
     {
-        if (mainCamIndex == 1)
+        if (mainCamIndex == (int)DrMeth.EObjValue.menu)
         {
             gameCamera.tag = "MainCamera";
             guiCamera.tag = string.Empty;
