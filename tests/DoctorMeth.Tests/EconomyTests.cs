@@ -60,6 +60,16 @@ public class EconomyTests : GameTest
     }
 
     [Fact]
+    public void ASaveThatIsNotBase64StartsANewGameThatSavesAgain()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(SavePath));
+        File.WriteAllText(SavePath, "bm9ub");
+        Assert.Contains("and make 50 g of meth", Start());
+        Play.Wait(3);
+        Assert.Equal(80, Encoding.UTF8.GetString(Convert.FromBase64String(File.ReadAllText(SavePath))).Split('|').Length);
+    }
+
+    [Fact]
     public void CookingGivesAGramAndTheFirstTapUnlocksAnAchievement()
     {
         Start();

@@ -162,20 +162,20 @@ public partial class game : MonoBehaviour {
     public void LoadGame()
     {
         string[] res = null;
-        StreamReader sr;
+        StreamReader sr = null;
 
         try
         {
             sr = new StreamReader(Application.persistentDataPath + slotToLoad);
+            gameSave = Encoding.UTF8.GetString(Convert.FromBase64String(sr.ReadToEnd()));
         }
         catch
         {
+            if (sr != null) sr.Close();
             tutorial.ShowTutorial();
             SharedInventory.LoadStats(ref res);
             return;
         }
-
-        gameSave = Encoding.UTF8.GetString(Convert.FromBase64String(sr.ReadToEnd()));
 
         if (gameSave == "deleted") {
             sr.Close();
