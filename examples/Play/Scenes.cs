@@ -202,7 +202,7 @@ public static class Scenes
         Picture(box, "settings_box");
         Button("close", box.transform, 2.4f, 3.6f, ButtonType.settings, (int)EButtonCodes.close_settings, "close", true);
         Button("music", box.transform, -1, 1.5f, ButtonType.settings, (int)EButtonCodes.music, "music_on", true).spr4_normal2 = Art("music_off");
-        Button("sound", box.transform, 1, 1.5f, ButtonType.settings, (int)EButtonCodes.sound, "sound_off", true).spr4_normal2 = Art("sound_on");
+        Button("sound", box.transform, 1, 1.5f, ButtonType.settings, (int)EButtonCodes.sound, "sound_on", true).spr4_normal2 = Art("sound_off");
         Button("exit", box.transform, 0, -3, ButtonType.settings, (int)EButtonCodes.exit, "exit", true);
         string[] languages = { "english", "romanian", "german", "russian" }, suffixes = { "en", "ro", "de", "ru" };
         for (int i = 0; i < 4; i++)

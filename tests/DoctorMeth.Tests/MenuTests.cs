@@ -49,6 +49,11 @@ public class MenuTests : GameTest
     {
         Start(NewSave());
         Command("swipe right");
+        Menu.GoToPage(0);
+        Play.Wait(0.2f); // the turn shrinks the cube: house2 now lies in the band, scaled
+        Assert.InRange(Find("Page2/house2").GetComponent<SpriteRenderer>().color.a, 0.9f, 0.99f);
+        Command("wait 1");
+        Command("swipe right");
         Assert.Contains("tap upgrade1/info", Command("swipe down"));
         Assert.InRange(PageY("Page2"), -2.2f, 0);
         string screen = Command("swipe up");
@@ -120,6 +125,7 @@ public class MenuTests : GameTest
         string screen = Tap("settings");
         Assert.Contains("camera GuiCamera", screen);
         Assert.Contains("tap settings_Box(Clone)/music: music_on", screen);
+        Assert.Contains("tap settings_Box(Clone)/sound: sound_on", screen);
         screen = Tap("music");
         Assert.Contains("tap settings_Box(Clone)/music: music_off", screen);
         Assert.Contains("(muted)", screen);
@@ -133,6 +139,7 @@ public class MenuTests : GameTest
         Assert.False(game.SharedInstance.game_settings.isSound);
         Tap("settings");
         Assert.Contains("tap settings_Box(Clone)/music: music_off", Play.Describe());
+        Assert.Contains("tap settings_Box(Clone)/sound: sound_off", Play.Describe());
         Tap("exit");
         Assert.True(Application.quitRequested);
     }

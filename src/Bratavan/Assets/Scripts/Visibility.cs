@@ -43,7 +43,7 @@ public class Visibility : MonoBehaviour
 		    {
                 sprColor.a = 1 - Mathf.Abs(-0.05f * Menu.scaleValue - transform.position.y) * 0.8f;	
 		    }
-            else if (transform.position.y <= -3.35f)
+            else if (transform.position.y <= -3.35f * Menu.scaleValue)
 		    {
                 sprColor.a = 1 - Mathf.Abs(-3.35f * Menu.scaleValue - transform.position.y) * 0.85f;	
 		    }

@@ -53,7 +53,7 @@ public class buttons : MonoBehaviour {
 				if(!game.SharedInstance.game_settings.isMusic)
 					ChangeSprite();
 			if(code == (int)EButtonCodes.sound)
-				if(game.SharedInstance.game_settings.isSound)
+				if(!game.SharedInstance.game_settings.isSound)
 					ChangeSprite();
 		}
 		else if(bType.Equals(ButtonType.infoUpgrade) ||
