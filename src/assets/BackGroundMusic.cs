@@ -19,7 +19,7 @@ public class BackGroundMusic : MonoBehaviour {
 										
 	void Start () {
 		
-		indexNow = UnityEngine.Random.Range(0, playlist.Length - 1);
+		indexNow = UnityEngine.Random.Range(0, playlist.Length);
 		
 		_cachedMusic = Resources.Load<AudioClip>(musicPath + playlist[indexNow]);
 		audio.clip = _cachedMusic;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -171,6 +172,13 @@ public class MenuTests : GameTest
         Play.Wait(1.1f);
         string next = playlist[(Array.IndexOf(playlist, track) + 1) % 4];
         Assert.Contains("audio game: " + next, Play.Describe());
+        Assert.Contains(Enumerable.Range(0, 20), seed =>
+        {
+            UnityEngine.Random.seed = seed;
+            Play.Load("Game");
+            Play.Wait(0.1f);
+            return game.SharedInstance.audio.clip.name == playlist[3];
+        });
     }
 
     [Fact]
