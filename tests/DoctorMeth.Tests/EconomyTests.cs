@@ -59,11 +59,13 @@ public class EconomyTests : GameTest
         Assert.Equal(2, Menu.totalAchivments);
     }
 
-    [Fact]
-    public void ASaveThatIsNotBase64StartsANewGameThatSavesAgain()
+    [Theory]
+    [InlineData("bm9ub")] // not base64
+    [InlineData("")]      // empty
+    public void ASaveThatIsNotBase64OrIsEmptyStartsANewGameThatSavesAgain(string content)
     {
         Directory.CreateDirectory(Path.GetDirectoryName(SavePath));
-        File.WriteAllText(SavePath, "bm9ub");
+        File.WriteAllText(SavePath, content);
         Assert.Contains("and make 50 g of meth", Start());
         Play.Wait(3);
         Assert.Equal(80, Encoding.UTF8.GetString(Convert.FromBase64String(File.ReadAllText(SavePath))).Split('|').Length);

@@ -185,6 +185,13 @@ public partial class game : MonoBehaviour {
         res = gameSave.Split('|');
         sr.Close();
 
+        if (res.Length < 80) {
+            res = null;
+            tutorial.ShowTutorial();
+            SharedInventory.LoadStats(ref res);
+            return;
+        }
+
         game_settings.isMusic = Convert.ToBoolean(res[78]);
         bkgMusic.audio.mute = !game_settings.isMusic;
 
